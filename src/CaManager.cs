@@ -541,6 +541,7 @@ namespace CAManager
                                 out password,
                                 out caRequestId,
                                 out certRequest);
+                            requestStatus.isSymantec = true;
                             break;
 
                         case RequestType.RequestCertificateOpenTrustDeviceCsr:

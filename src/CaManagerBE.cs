@@ -274,7 +274,8 @@ namespace CAManager
         /// </summary>
         private static string CreateRequest(AsymmetricCipherKeyPair keyPair, string subjectName, string subjectAlternativeNames, string hashAlgorithm)
         {
-            DerSet attributes = null;
+            // An empty set, not null, so that the request keeps its attributes field.
+            DerSet attributes = new DerSet();
             GeneralNames names = ParseSubjectAlternativeNames(subjectAlternativeNames);
             if (names != null)
             {

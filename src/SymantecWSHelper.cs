@@ -14,9 +14,11 @@ namespace CAManager
     public static class SymantecWSHelper
     {
         /// <summary>
-        /// Both the policy and the enrollment endpoints are built from this base address.
+        /// Both the policy and the enrollment endpoints are built from this base address. The
+        /// appSettings entry SymantecWebServiceEndpoint of the host program's config file overrides it.
         /// </summary>
         private const string WEBSERVICE_ENDPOINT = "https://pki-ws.symauth.com";
+        private static readonly string webServiceEndpoint = System.Configuration.ConfigurationManager.AppSettings["SymantecWebServiceEndpoint"] ?? WEBSERVICE_ENDPOINT;
         private const string PKCS10_Request = "http://schemas.verisign.com/pkiservices/2009/07/PKCS10";
         private const string BASE64BINARYFORMAT = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd#base64binary";
         private const string REQUESTVERSION = "2.0";
@@ -284,7 +286,7 @@ namespace CAManager
                 policyServiceBinding.Security.Mode = BasicHttpSecurityMode.Transport;
                 policyServiceBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
 
-                EndpointAddress policyServiceEndpointAddress = new EndpointAddress(SymantecWSHelper.WEBSERVICE_ENDPOINT + "/pki-ws/policyService");
+                EndpointAddress policyServiceEndpointAddress = new EndpointAddress(SymantecWSHelper.webServiceEndpoint + "/pki-ws/policyService");
                 try
                 {
                     policyClient policyClientObject = new CertificateEnrollmentPolicy.policyClient(policyServiceBinding, policyServiceEndpointAddress);
@@ -308,7 +310,7 @@ namespace CAManager
                 securityTokenBinding.Security.Mode = BasicHttpSecurityMode.Transport;
                 securityTokenBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
                 
-                EndpointAddress securityTokenEndPointAddress = new EndpointAddress(SymantecWSHelper.WEBSERVICE_ENDPOINT + "/pki-ws/enrollmentService");
+                EndpointAddress securityTokenEndPointAddress = new EndpointAddress(SymantecWSHelper.webServiceEndpoint + "/pki-ws/enrollmentService");
                 try
                 {
                     SecurityTokenServiceClient securityTokenServiceClient = new SecurityTokenServiceClient(securityTokenBinding, securityTokenEndPointAddress);

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading.Tasks;
 using CAManager;
+using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
@@ -59,7 +60,7 @@ namespace CAManager.Tests
             generator.Init(new KeyGenerationParameters(new SecureRandom(), keyLength));
             keyPair = generator.GenerateKeyPair();
             Pkcs10CertificationRequest request = new Pkcs10CertificationRequest(
-                new Asn1SignatureFactory("SHA256WITHRSA", keyPair.Private), new X509Name(subject), keyPair.Public, null);
+                new Asn1SignatureFactory("SHA256WITHRSA", keyPair.Private), new X509Name(subject), keyPair.Public, new DerSet());
             string base64 = Convert.ToBase64String(request.GetEncoded());
             return "-----BEGIN CERTIFICATE REQUEST-----\r\n" + base64 + "\r\n-----END CERTIFICATE REQUEST-----";
         }
