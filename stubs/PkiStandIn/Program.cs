@@ -1,7 +1,7 @@
-// Stand-in for the Symantec PKI policy and enrollment web services, which can't be had here. It is
-// not the real service: it answers the SOAP calls that CAManager's WCF clients make, over HTTPS
-// with a required client certificate issued by the stand-ins' CA, and issues certificates signed
-// by that CA.
+// Stand-in for the Symantec PKI policy and enrollment web services and for the OpenTrust RA
+// connector's enroll operation, which can't be had here. It is not the real service: it answers the
+// SOAP calls that CAManager's WCF clients make, over HTTPS with a required client certificate
+// issued by the stand-ins' CA, and issues certificates signed by that CA.
 //
 // Usage: dotnet PkiStandIn.dll CERTS_FOLDER --urls https://localhost:PORT
 // CERTS_FOLDER holds ca.crt, ca.key, server.crt and server.key (made by setup-certs.sh).
@@ -66,6 +66,38 @@ app.MapPost("/pki-ws/enrollmentService", async (HttpRequest request) =>
                     new XAttribute("ValueType", tokenType),
                     new XAttribute("EncodingType", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd#base64binary"),
                     Convert.ToBase64String(answer))))));
+});
+
+// OpenTrust enroll (rpc style): the profile as item 0, and a hash table of the request's fields as
+// item 1. The answer is an item array whose first item is the certificate in PEM.
+XNamespace connector = "http://www.opentrust.com/OpenTrust/PKI/Connector/RA/SOAP/2.3";
+XNamespace message = "http://www.opentrust.com/OpenTrust/XML/Message/1.2";
+string[] openTrustFields = { "0", "commonName1", "contactEmail1", "zone", "pkcs10", "subjectAltNameIP1", "subjectAltNameDNS1" };
+app.MapPost("/opentrust/ra", async (HttpRequest request) =>
+{
+    XElement body = await Soap.ReadBody(request);
+    Dictionary<string, string> items = body.Descendants(message + "Item")
+        .Where(item => item.Attribute("key") != null && item.Element(message + "Value") != null)
+        .ToDictionary(item => (string)item.Attribute("key"), item => item.Element(message + "Value").Value);
+    string missing = openTrustFields.FirstOrDefault(field => string.IsNullOrEmpty(items.GetValueOrDefault(field)));
+    if (missing != null)
+    {
+        return Soap.Fault("The enroll message has no " + missing);
+    }
+    X509Certificate2 issued;
+    try
+    {
+        issued = Soap.Issue(items["pkcs10"], ca);
+    }
+    catch (Exception e)
+    {
+        return Soap.Fault("The certificate request was rejected: " + e.Message);
+    }
+    return Soap.Reply(new XElement(connector + "enrollResponse",
+        new XElement(connector + "OutputParameter",
+            new XElement(message + "Message",
+                new XElement(message + "Array",
+                    new XElement(message + "Item", new XElement(message + "Value", issued.ExportCertificatePem())))))));
 });
 
 app.Run();
