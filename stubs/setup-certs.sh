@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Makes the stand-ins' certificates with openssl, once, in stubs/certs/:
-#   ca.crt/ca.key          the stand-ins' CA, which signs everything below and what the services issue
+#   ca.crt/ca.key          the stand-ins' CA (CN=CAManager Stand-in CA ...), which signs everything below and what the services issue
 #   server.crt/server.key  the stand-in server's certificate for localhost
 #   ra.pfx                 the RA client certificate (CN=CAManagerTestRA), as a legacy PFX
 # and installs them for Mono: it trusts the CA for TLS (cert-sync --user) and puts the RA
@@ -12,7 +12,8 @@ cd certs
 RA_PASSWORD=camanager-ra
 
 if [ ! -f ca.crt ]; then
-    openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 3650 -subj "/CN=CAManager Stand-in CA" \
+    # A name of its own for each CA made: Mono's trust store keeps one CA for each name.
+    openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 3650 -subj "/CN=CAManager Stand-in CA $(date +%s)" \
         -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign"
     rm -f server.crt ra.pfx
 fi

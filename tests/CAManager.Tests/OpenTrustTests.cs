@@ -39,7 +39,7 @@ namespace CAManager.Tests
             CaManagerEventArgs e = Events.Wait(id);
             Assert.True(e.Status == CaManagerEventArgs.RequestStatus.Success, "" + e.Exception);
             Assert.True(e.IsOpenTrust);
-            Assert.Equal("CN=CAManager Stand-in CA", e.Certificate.Issuer);
+            Assert.StartsWith("CN=CAManager Stand-in CA", e.Certificate.Issuer);
             Assert.True(Csr.HoldsKey(e.Certificate, keyPair));
         }
 

@@ -37,7 +37,7 @@ namespace CAManager.Tests
             Assert.True(e.Status == CaManagerEventArgs.RequestStatus.Success, "" + e.Exception);
             Assert.True(e.IsSymantec);
             Assert.Equal("C=US, O=Example, CN=printer5.example.com", e.Certificate.Subject);
-            Assert.Equal("CN=CAManager Stand-in CA", e.Certificate.Issuer);
+            Assert.StartsWith("CN=CAManager Stand-in CA", e.Certificate.Issuer);
             Assert.True(Csr.HoldsKey(e.Certificate, keyPair));
         }
 
