@@ -11,6 +11,7 @@ using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
@@ -261,11 +262,31 @@ namespace CAManager
             return certificateServer.ToLowerInvariant() + "|" + requestId;
         }
 
+        /// <summary>
+        /// Makes an RSA key. A key whose private exponent or CRT values are shorter, in bytes,
+        /// than the modulus or its half is made again: Mono exports such a key into a PFX whose
+        /// key does not open again, so the caller could not pass the certificate on as a PFX.
+        /// </summary>
         private static AsymmetricCipherKeyPair GenerateKeyPair(int keyLength)
         {
             RsaKeyPairGenerator generator = new RsaKeyPairGenerator();
             generator.Init(new KeyGenerationParameters(random, keyLength));
-            return generator.GenerateKeyPair();
+            for (;;)
+            {
+                AsymmetricCipherKeyPair keyPair = generator.GenerateKeyPair();
+                RsaPrivateCrtKeyParameters key = (RsaPrivateCrtKeyParameters)keyPair.Private;
+                int length = ByteLength(key.Modulus);
+                if (ByteLength(key.Exponent) >= length && ByteLength(key.DP) >= length / 2 &&
+                    ByteLength(key.DQ) >= length / 2 && ByteLength(key.QInv) >= length / 2)
+                {
+                    return keyPair;
+                }
+            }
+        }
+
+        private static int ByteLength(Org.BouncyCastle.Math.BigInteger value)
+        {
+            return (value.BitLength + 7) / 8;
         }
 
         /// <summary>
