@@ -19,5 +19,6 @@ for _ in $(seq 50); do
     (echo >/dev/tcp/127.0.0.1/8443) 2>/dev/null && break
     sleep 0.2
 done
+kill -0 $server 2>/dev/null || { echo "the stand-in server did not start (is port 8443 taken?)" >&2; exit 1; }
 
 dotnet test tests/CAManager.Tests/CAManager.Tests.csproj -c Release --no-build
