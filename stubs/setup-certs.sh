@@ -22,8 +22,18 @@ if [ ! -f server.crt ]; then
     openssl x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out server.crt -days 825 \
         -extfile <(printf "subjectAltName=DNS:localhost\nextendedKeyUsage=serverAuth\n")
 fi
+# Mono can't use an RSA key whose private exponent or CRT values are shorter, in bytes, than full
+# length (about one key in thirty), so the RA key is made again until it has none.
+full_length() {
+    openssl rsa -in "$1" -noout -text | python3 -c 'import re, sys
+text = sys.stdin.read()
+size = lambda name: len(bytes.fromhex(re.sub(r"[\s:]", "", re.search(name + r":\s*((?:[0-9a-f]{2}:?\s*)+)", text).group(1))).lstrip(b"\0"))
+n = size("modulus")
+sys.exit(0 if size("privateExponent") == n and all(size(v) == n // 2 for v in ("exponent1", "exponent2", "coefficient")) else 1)'
+}
 if [ ! -f ra.pfx ]; then
-    openssl req -newkey rsa:2048 -nodes -keyout ra.key -out ra.csr -subj "/CN=CAManagerTestRA"
+    until openssl genrsa -out ra.key 2048 2>/dev/null && full_length ra.key; do :; done
+    openssl req -new -key ra.key -out ra.csr -subj "/CN=CAManagerTestRA"
     openssl x509 -req -in ra.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out ra.crt -days 825 \
         -extfile <(printf "extendedKeyUsage=clientAuth\n")
     openssl pkcs12 -export -legacy -in ra.crt -inkey ra.key -out ra.pfx -passout "pass:$RA_PASSWORD"
