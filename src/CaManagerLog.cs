@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
@@ -52,15 +53,15 @@ namespace CAManager
         /// <summary>
         /// Configures the logging
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void InitializeLogging(string configDirectory, string logDirectory)
         {
-            // The flag is set before any work is done, so a failed attempt is never retried. Later
-            // calls return at once, and caManagerLog then stays null.
+            // One thread at a time: a caller waits while another configures. The flag is set only
+            // once the logger is ready, so a failed attempt is tried again by the next call.
             if (loggingInitialized)
             {
                 return;
             }
-            loggingInitialized = true;
 
             string configFullPath = null;
 
@@ -139,6 +140,7 @@ namespace CAManager
             }
             // define the logn4net object
             CaManagerLog.caManagerLog = LogManager.GetLogger("CAManager");
+            loggingInitialized = true;
         }
         /// <summary>
         /// Gets the path to where this module is located.

@@ -14,9 +14,10 @@ namespace CAManager
     {
         #region private variables
         /// <summary>
-        /// One static client is shared by all calls and replaced on every enrollment. Calls made at
-        /// the same time therefore share and overwrite it.
+        /// Each thread has its own client, made again on every enrollment and released when it
+        /// ends, so calls made at the same time on other threads don't overwrite it.
         /// </summary>
+        [ThreadStatic]
         private static OTPKIRAConnectorSOAPPortTypeClient openTrustConnectorService = null;
         private const string OPENTRUST_ENDPOINT = "opentrustEndPoint";
         private const string COMMON_NAME = "commonName1";
@@ -188,6 +189,10 @@ namespace CAManager
             {
                 CaManager.Instance.Log.Error("Failure in fetching the certificate profile details from Opentrust PKI" + e.ToString());
                 throw new CertificateEnrollFaultException("Failure in fetching the certificate profile details from Opentrust PKI", e);
+            }
+            finally
+            {
+                openTrustConnectorService.Abort();
             }
             return certString;
         }

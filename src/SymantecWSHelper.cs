@@ -46,18 +46,20 @@ namespace CAManager
         //Certificate Profile fetch Service
         private static policy policyService = null;
         /// <summary>
-        /// The last fetched profile is shared across calls, and the enrollment parser reads it
-        /// right after it is fetched.
+        /// The last profile fetched on this thread, which the enrollment parser reads right after
+        /// it is fetched.
         /// </summary>
+        [ThreadStatic]
         private static requestPoliciesResponse requestPoliciesResponse = null;
 
         //Certificate Enrollment Service
         private static SecurityTokenService securityTokenService = null;
         /// <summary>
-        /// This is shared state that is rebuilt on every enrollment, so two enrollments at the same
-        /// time can overwrite each other's fields.
+        /// Rebuilt on every enrollment, one list for each thread, so two enrollments at the same
+        /// time keep their own fields.
         /// </summary>
-        private static List<NameValueType> nameValueTypeList = new List<NameValueType>();
+        [ThreadStatic]
+        private static List<NameValueType> nameValueTypeList;
         private static Dictionary<string, string> inputValues = new Dictionary<string, string>();
 
         /// <summary>
@@ -78,7 +80,7 @@ namespace CAManager
 
             // This must be set before the connector is built, because the first build binds this
             // subject name as the TLS client certificate. Later calls keep the first certificate,
-            // since the clients are created only once.
+            // since the clients are created again only after one has faulted.
             certificateCred = raCertificate;
 
             //Initilize the Web service connection
@@ -273,13 +275,13 @@ namespace CAManager
         }
 
         /// <summary>
-        /// Instantiate the Policy and enrollment services. This is a sigleton methood and will only instantiate the services once in the entire program execution
+        /// Instantiate the Policy and enrollment services. This is a sigleton methood and will only instantiate the services again when one has faulted
         /// </summary>
         private static void InititateWebServiceConnector()
         {
-            // Clients are created at most once per process; there is no lock, so callers running
-            // at the same time may both build one.
-            if (policyService == null)
+            // Clients are created once, and again only when faulted; there is no lock, so callers
+            // running at the same time may both build one.
+            if (policyService == null || ((ICommunicationObject)policyService).State == CommunicationState.Faulted)
             {
                 BasicHttpBinding policyServiceBinding = new BasicHttpBinding();
                 policyServiceBinding.Name = "requestPoliciesServiceSOAP";
@@ -303,7 +305,7 @@ namespace CAManager
                 }
             }
 
-            if (securityTokenService == null)
+            if (securityTokenService == null || ((ICommunicationObject)securityTokenService).State == CommunicationState.Faulted)
             {
                 BasicHttpBinding securityTokenBinding = new BasicHttpBinding();
                 securityTokenBinding.Name = "veriSignCertIssuingServiceSOAP";

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using CAManager;
 using Xunit;
 
@@ -25,6 +26,43 @@ namespace CAManager.Tests
             Assert.Contains("ERROR CAManager - ValidateHashAlgorithmName: ArgumentOutOfRangeException: hashAlgorithm=" + hashAlgorithm, all);
             Assert.Contains("ERROR CAManager - ValidateHashAlgorithmName: ArgumentOutOfRangeException: hashAlgorithm=" + hashAlgorithm, errors);
             Assert.DoesNotContain(id.ToString(), errors);
+        }
+
+        [Fact]
+        public void TwoThreadsThatReadTheLoggerFirstBothGetIt()
+        {
+            // A new application domain, so that the logger is read there for the first time.
+            AppDomain domain = AppDomain.CreateDomain("first use", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(ReadTheLoggerOnTwoThreads);
+                Assert.Equal(2, (int)domain.GetData("loggers"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ReadTheLoggerOnTwoThreads()
+        {
+            Barrier start = new Barrier(2);
+            int loggers = 0;
+            ThreadStart read = () =>
+            {
+                start.SignalAndWait();
+                if (CaManagerLog.CAManagerLog != null)
+                {
+                    Interlocked.Increment(ref loggers);
+                }
+            };
+            Thread first = new Thread(read);
+            Thread second = new Thread(read);
+            first.Start();
+            second.Start();
+            first.Join();
+            second.Join();
+            AppDomain.CurrentDomain.SetData("loggers", loggers);
         }
 
         private static string Read(string path)

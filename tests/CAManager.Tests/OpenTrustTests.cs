@@ -72,5 +72,24 @@ namespace CAManager.Tests
                 Assert.IsType<ParametersNotAvalibleException>(e.Exception);
             }
         }
+
+        [Fact]
+        public void EnrollmentsSentAtOnceGoToTheirOwnEndpoints()
+        {
+            string csr = Csr.Make("CN=printer12.example.com", 2048, out _);
+            Dictionary<string, string> noService = Parameters();
+            noService["opentrustEndPoint"] += "/none";
+            Guid[] ids = new Guid[8];
+            for (int i = 0; i < ids.Length; i++)
+            {
+                ids[i] = Events.NewId();
+                CaManager.Instance.RequestCertificateOpenTrustDeviceCsr(ids[i], ProfileOid, i % 2 == 0 ? Parameters() : noService, csr);
+            }
+            for (int i = 0; i < ids.Length; i++)
+            {
+                CaManagerEventArgs e = Events.Wait(ids[i]);
+                Assert.True(e.Status == (i % 2 == 0 ? CaManagerEventArgs.RequestStatus.Success : CaManagerEventArgs.RequestStatus.Failure), i + ": " + e.Exception);
+            }
+        }
     }
 }
