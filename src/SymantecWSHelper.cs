@@ -84,7 +84,7 @@ namespace CAManager
             certificateCred = raCertificate;
 
             //Initilize the Web service connection
-            InititateWebServiceConnector();
+            InitiateWebServiceConnector();
 
             //Fetch the certificate profile from Symantec
             GetPolicyDetails(certificateProfileOid);
@@ -96,8 +96,7 @@ namespace CAManager
             CaManager.Instance.Log.Debug("The key size in the certificate profile is " + keySize);
 
             string keyGenAlgorithm = policyParser.GetKeyGenAlgorithmFromPolicy();
-            Dictionary<string, bool?> nameValuePairs = new Dictionary<string, bool?>();
-            nameValuePairs = policyParser.GetNameValuePairFromPolicy();
+            Dictionary<string, bool?> nameValuePairs = policyParser.GetNameValuePairFromPolicy();
 
             // Parameters are required even when the profile marks no field as mandatory.
             if (parameters != null)
@@ -277,7 +276,7 @@ namespace CAManager
         /// <summary>
         /// Instantiate the Policy and enrollment services. This is a sigleton methood and will only instantiate the services again when one has faulted
         /// </summary>
-        private static void InititateWebServiceConnector()
+        private static void InitiateWebServiceConnector()
         {
             // Clients are created once, and again only when faulted; there is no lock, so callers
             // running at the same time may both build one.
