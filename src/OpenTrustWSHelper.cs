@@ -122,9 +122,7 @@ namespace CAManager
                 item7.Item1ElementName = Item1ChoiceType.HashTable;
                 item7.Item1 = new[] { item1, item2, item3, item6, item4, item5 };
 
-                Item[] items1 = new[] { item0, item7 };
-
-                otMessageType.Message.Item = items1;
+                otMessageType.Message.Item = new[] { item0, item7 };
                 otMessageType.Message.ItemElementName = ItemChoiceType.Array;
             }
             catch (Exception e)
@@ -199,7 +197,7 @@ namespace CAManager
 
         private static string getParamValue(Dictionary<string, string> parameters, string paramKey)
         {
-            string paramValue = "";
+            string paramValue;
             // TryGetValue sets the value to null when the key is missing, so IsNullOrEmpty covers
             // both a missing and an empty value.
             parameters.TryGetValue(paramKey, out paramValue);
