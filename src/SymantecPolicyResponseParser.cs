@@ -116,9 +116,9 @@ namespace CAManager
                 {
                     foreach (Extension extension in attributes.extensions)
                     {
-                        foreach (AttributeNameValuePairType extentions in extension.extensionSyntax.Items)
+                        foreach (AttributeNameValuePairType extensionNameValuePair in extension.extensionSyntax.Items)
                         {
-                            nameOrValue = extentions.attributeNameValue.Value.StartsWith("$") ? extentions.attributeNameValue.Value.Substring(1) : extentions.attributeNameValue.Value;
+                            nameOrValue = extensionNameValuePair.attributeNameValue.Value.StartsWith("$") ? extensionNameValuePair.attributeNameValue.Value.Substring(1) : extensionNameValuePair.attributeNameValue.Value;
                             bool? mandatoryFlag = false;
                             // The TryGetValue half runs only when the key is already present,
                             // where it always succeeds, so this adds a name only if it is not yet
@@ -126,7 +126,7 @@ namespace CAManager
                             // mandatory flag.
                             if (!nameValuePairs.ContainsKey(nameOrValue) || !nameValuePairs.TryGetValue(nameOrValue, out mandatoryFlag))
                             {
-                                nameValuePairs.Add(nameOrValue, extentions.attributeNameValueProperty.mandatory);
+                                nameValuePairs.Add(nameOrValue, extensionNameValuePair.attributeNameValueProperty.mandatory);
                             }
                         }
                     }
