@@ -34,7 +34,7 @@ namespace CAManager
             Failure
         }
 
-        #region Exposed setters
+        #region Exposed getters
         public Guid CaManagerRequestId
         {
             get { return caManagerRequestId; }
@@ -70,7 +70,7 @@ namespace CAManager
             get { return exception; }
         }
         #endregion
-        #region internal varaible
+        #region internal variables
 
         /// <summary>
         /// These flags record which CA back end handled the request.
@@ -80,7 +80,7 @@ namespace CAManager
 
         #endregion
 
-        #region Exposed setters
+        #region Exposed getters
         public bool IsSymantec
         {
             get { return isSymantec; }
